@@ -11,6 +11,6 @@ public class NetworkCreatePlayer : MonoBehaviour {
 	/// </summary>
 	void OnConnectedToServer() 
 	{
-		Network.Instantiate(playerObject, createObject.position, Quaternion.identity, 0); //Instantiate a new object
+		UnityEngine.Network.Instantiate(playerObject, createObject.position, Quaternion.identity, 0); //Instantiate a new object
 	}
 }
