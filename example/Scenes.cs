@@ -51,6 +51,9 @@ public static class Scenes
 		Trigger(Make("HealthPack", new Vector3(0, 0, -5), typeof(Renderer), typeof(Collider), typeof(HealthPack)), 1);
 		Make("ReturnToMenu", new Vector3(), typeof(ReturnToMenu));
 		Make("CreatePlayer", new Vector3(), typeof(CreatePlayer));
+		dynamic lobby = Make("Network", new Vector3(), typeof(Network), typeof(InitNetwork), typeof(NetworkCreatePlayer));
+		lobby.playerObject = Prefab("NetworkPlayer");
+		lobby.createObject = Make("SpawnPoint", new Vector3(0, 0, 5));
 	}
 
 	/// <summary>Player n at x, facing the middle, with its respawn point, gun and camera; returns the camera.</summary>

@@ -30,7 +30,7 @@ public class Network : MonoBehaviour {
 	{
 		Debug.Log("Connected to Server");
 	}
-	void OnMasterServerEvents(MasterServerEvent masterServerEvent)
+	void OnMasterServerEvent(MasterServerEvent masterServerEvent)
 	{
 		if (masterServerEvent == MasterServerEvent.RegistrationSucceeded)
 		{
@@ -48,7 +48,7 @@ public class Network : MonoBehaviour {
 		// frame.
 		if (refreshServer)
 		{
-			if (MasterServer.PollHostList().Length > 0)
+			if ((hostData = MasterServer.PollHostList()).Length > 0)
 			{
 				refreshServer = false;
 				Debug.Log(MasterServer.PollHostList().Length);
@@ -63,6 +63,7 @@ public class Network : MonoBehaviour {
 			if (GUI.Button(new Rect(serverButtonX, serverButtonY, serverButtonW, serverButtonH), "Start Server"))// if start server button is pressed then
 			{
 				Debug.Log("Connecting to Server");
+				initServer();
 			}
 			if (GUI.Button(new Rect(serverButtonX, serverButtonY * 8, serverButtonW, serverButtonH), "Refresh"))
 			{
@@ -73,7 +74,8 @@ public class Network : MonoBehaviour {
 			{
 				for (int i = 0; i < hostData.Length; i++)
 				{
-					GUI.Button(new Rect(serverButtonX, serverButtonY * 4, serverButtonW, serverButtonH), hostData[i].gameName);
+					if (GUI.Button(new Rect(serverButtonX, serverButtonY * 4, serverButtonW, serverButtonH), hostData[i].gameName))
+						UnityEngine.Network.Connect(hostData[i]);
 				}
 			}
 		}
