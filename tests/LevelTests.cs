@@ -12,7 +12,7 @@ public class LevelTests
 		Program.Command("click Play");
 	}
 
-	static Vector3 At(string name) => Engine.objects.First(o => o.name == name).transform.position;
+	static Vector3 At(string name) => Script<Transform>(name).position;
 
 	static Color Colour(string name) => Script<Renderer>(name).material.color;
 

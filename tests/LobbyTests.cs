@@ -32,12 +32,12 @@ public class LobbyTests
 		return output;
 	}
 
-	static Process Host() => Start("click Play\nclick Start Server").copy;
+	static (Process copy, string output) Host() => Start("click Play\nclick Start Server");
 
 	[Fact]
 	public void StartServerHostsTheGameAndTheLobbyButtonsGo()
 	{
-		(Process host, string output) = Start("click Play\nclick Start Server");
+		(Process host, string output) = Host();
 		End(host);
 		Assert.Contains("Connecting to Server\nConnected to Server\nRegistered Server\n", output);
 		Assert.DoesNotContain("gui Button", output.Substring(output.IndexOf("Registered Server")));
@@ -46,7 +46,7 @@ public class LobbyTests
 	[Fact]
 	public void RefreshListsTheHostedGame()
 	{
-		Process host = Host();
+		Process host = Host().copy;
 		string output = Run("click Play\nclick Refresh");
 		End(host);
 		Assert.Contains("Refreshing Hosts\n1\n", output);
@@ -56,7 +56,7 @@ public class LobbyTests
 	[Fact]
 	public void ClickingAListedGameJoinsItOrSaysItIsGone()
 	{
-		Process host = Host();
+		Process host = Host().copy;
 		string output = Run("click Play\nclick Refresh\nclick King Of The Hill\nshow");
 		End(host);
 		Assert.Contains("NetworkPlayer(Clone) (0.00, 0.00, 5.00)", output);

@@ -89,7 +89,7 @@ namespace UnityEngine
 		/// <summary>Calls a message by name, private too; one that returns IEnumerator runs as a coroutine.</summary>
 		internal static void Call(MonoBehaviour script, string message, params object[] args)
 		{
-			MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo method = Method(script, message);
 			if (method == null || !Live(script))
 				return;
 			try
@@ -102,6 +102,9 @@ namespace UnityEngine
 				Report(e.InnerException);
 			}
 		}
+
+		internal static MethodInfo Method(MonoBehaviour script, string name) =>
+			script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
 		/// <summary>A script's exception is logged and the frame goes on.</summary>
 		internal static void Report(Exception e) => log.Add(e.GetType().Name + ": " + e.Message);
@@ -216,7 +219,7 @@ namespace UnityEngine
 		}
 
 		public Coroutine StartCoroutine(string methodName) =>
-			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+			StartCoroutine((IEnumerator)Engine.Method(this, methodName).Invoke(this, null));
 
 		internal override Component Copy()
 		{

@@ -46,8 +46,8 @@ namespace UnityEngine
 			{
 				Vector3 toCentre = collider.transform.position - origin;
 				float along = Vector3.Dot(toCentre, direction), square = collider.radius * collider.radius;
-				float across = Vector3.Dot(toCentre, toCentre) - along * along;
-				if (Vector3.Dot(toCentre, toCentre) <= square || across > square)
+				float apart = Vector3.Dot(toCentre, toCentre), across = apart - along * along;
+				if (apart <= square || across > square)
 					continue;
 				float enter = along - (float)Math.Sqrt(square - across);
 				if (enter >= 0 && enter <= distance && (hitInfo.collider == null || enter < hitInfo.distance))
