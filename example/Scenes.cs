@@ -50,7 +50,8 @@ public static class Scenes
 		Trigger(Make("KingArea", new Vector3(), typeof(Collider), typeof(ControlKingArea)), 2).crown = crown.gameObject;
 		Trigger(Make("HealthPack", new Vector3(0, 0, -5), typeof(Renderer), typeof(Collider), typeof(HealthPack)), 1);
 		Make("ReturnToMenu", new Vector3(), typeof(ReturnToMenu));
-		Make("CreatePlayer", new Vector3(), typeof(CreatePlayer));
+		foreach (string player in new[] { "Player1", "Player2" })
+			Make("Create" + player, new Vector3(), typeof(CreatePlayer)).playerObject = GameObject.FindWithTag(player);
 		dynamic lobby = Make("Network", new Vector3(), typeof(Network), typeof(InitNetwork), typeof(NetworkCreatePlayer));
 		lobby.playerObject = Prefab("NetworkPlayer");
 		lobby.createObject = Make("SpawnPoint", new Vector3(0, 0, 5));

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Trigger on the central area. A player holding it alone loses pointsPerSecond from their timer.
-/// The first timer to reach zero wins and loads level 2.
+/// Trigger on the central area. A player holding it alone loses pointsPerSecond from their timer
+/// each second. The first timer to reach zero wins and loads level 2.
 /// </summary>
 public class ControlKingArea : MonoBehaviour {
 	
@@ -20,6 +20,7 @@ public class ControlKingArea : MonoBehaviour {
 	public bool p2InKingArea = false;
 	
 	public float pointsPerSecond = 1;
+	private bool countingDown = false;
 	
 	public GameObject crown;
 	
@@ -77,7 +78,8 @@ public class ControlKingArea : MonoBehaviour {
 	void OnTriggerEnter(Collider hit)
 	{
 		//increase amount of players in area
-		numberOfPlayersInArea++;
+		if (hit.CompareTag("Player1") || hit.CompareTag("Player2"))
+			numberOfPlayersInArea++;
 		
 		if (hit.CompareTag("Player1"))
 		{
@@ -93,8 +95,8 @@ public class ControlKingArea : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// This runs every physics step for each collider inside. Each call subtracts at once, because
-	/// the wait comes after the subtraction.
+	/// This runs every physics step for each collider inside; controlKingArea subtracts only when
+	/// no other call of it is still in its one-second wait.
 	/// </summary>
 	IEnumerator OnTriggerStay(Collider hit)
 	{
@@ -122,13 +124,16 @@ public class ControlKingArea : MonoBehaviour {
 	
 	public IEnumerator controlKingArea()
 	{
+		if (countingDown)
+			yield break;
+		countingDown = true;
 		if (givePointsP1)
 			p1Time = (int)(p1Time - pointsPerSecond);
 		if (givePointsP2)
 			p2Time = (int)(p2Time - pointsPerSecond);
 		
-		yield return new WaitForSeconds(pointsPerSecond);
-		
+		yield return new WaitForSeconds(1);
+		countingDown = false;
 		
 	}
 	

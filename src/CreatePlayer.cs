@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Respawns a tagged player at its matching Respawn tag when playerDead is set.
+/// Respawns the player tagged as playerObject is at its matching Respawn tag when playerDead is set.
 /// </summary>
 public class CreatePlayer : MonoBehaviour 
 {
@@ -11,7 +11,7 @@ public class CreatePlayer : MonoBehaviour
 	
 	void Update () //Called once per time slice
 	{
-		if(playerDead && GameObject.FindWithTag("Player1")) //Respawn player 1 at a specific location for respawning
+		if(playerDead && playerObject.tag == "Player1") //Respawn player 1 at a specific location for respawning
 		{
 			// Clones the existing tagged object, so the copy keeps its current state; Respawn1
 			// must exist or this throws.
@@ -19,7 +19,7 @@ public class CreatePlayer : MonoBehaviour
 			playerIsAlive();
 
 		}
-		if(playerDead && GameObject.FindWithTag("Player2")) //Respawn player 2 at a specific location for respawning
+		if(playerDead && playerObject.tag == "Player2") //Respawn player 2 at a specific location for respawning
 		{
 			Instantiate(GameObject.FindWithTag("Player2"), GameObject.FindWithTag("Respawn2").transform.position, Quaternion.identity);
 			// Both branches can run in one frame only if the first did not clear playerDead first;

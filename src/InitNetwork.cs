@@ -17,6 +17,6 @@ public class InitNetwork : MonoBehaviour {
 
 	void ConnectToServer()
 	{
-		UnityEngine.Network.Connect("127.0.0.1", 25000);
+		UnityEngine.Network.Connect("127.0.0.1", 25000, "king");
 	}
 }

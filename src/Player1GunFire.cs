@@ -45,7 +45,7 @@ public class Player1GunFire : MonoBehaviour {
 		
 		if (Input.GetKeyDown("q") && canFire)//checks if q has been pressed
 		{
-			AudioSource.PlayClipAtPoint(clip, hit.point);
+			AudioSource.PlayClipAtPoint(clip, transform.position);
 			// Every allowed press counts as a shot, hit or miss, which is what accuracy divides
 			// by.
 			shotsFiredP1++;

@@ -49,9 +49,7 @@ public class Player2GunFire : MonoBehaviour
 		}
 		if(Input.GetKeyDown("space") && canFire == boolean)
 		{
-		    // raycastHit is still default here, so the clip plays at the point it holds before the
-		    // raycast fills it.
-		    AudioSource.PlayClipAtPoint(clip, raycastHit.point);
+		    AudioSource.PlayClipAtPoint(clip, this.transform.position);
 		    shotsFiredP2++; //Increment number shots fired only when shot
 			if(Physics.Raycast(this.transform.position, raycastForward, out raycastHit, 100000.0f, layerMask))
 			{

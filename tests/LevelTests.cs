@@ -113,12 +113,12 @@ public class LevelTests
 	{
 		Program.Command("hold w 45");
 		int before = ControlKingArea.p1Time;
-		Program.Command("wait 10");
-		Assert.Equal((before - 10, 1500), (ControlKingArea.p1Time, ControlKingArea.p2Time));
+		Program.Command("wait 60");
+		Assert.Equal((before - 1, 1500), (ControlKingArea.p1Time, ControlKingArea.p2Time));
 		Assert.Equal(At("Player1").x, At("Crown").x);
 		Assert.Equal(0.41f, At("Crown").y, 3);
-		ControlKingArea.p1Time = 3;
-		string summary = Program.Command("wait 5");
+		ControlKingArea.p1Time = 1;
+		string summary = Program.Command("wait 60");
 		Assert.Contains("Player 1 Wins", summary);
 		Assert.Contains("gui Label Player 1 : Winner", summary);
 	}
@@ -179,10 +179,11 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void CreatePlayerCopiesPlayer1AtItsRespawnPoint()
+	public void CreatePlayerCopiesItsOwnPlayerAtItsRespawnPoint()
 	{
-		Script<CreatePlayer>("CreatePlayer").playerIsDead();
+		Script<CreatePlayer>("CreatePlayer2").playerIsDead();
 		Program.Command("wait 1");
-		Assert.Equal("(-8.00, 0.00, 0.00)", At("Player1(Clone)").ToString());
+		Assert.Equal("(8.00, 0.00, 0.00)", At("Player2(Clone)").ToString());
+		Assert.DoesNotContain(Engine.objects, o => o.name == "Player1(Clone)");
 	}
 }

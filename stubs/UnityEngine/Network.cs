@@ -40,7 +40,8 @@ namespace UnityEngine
 			return NetworkConnectionError.NoError;
 		}
 
-		public static NetworkConnectionError Connect(string IP, int remotePort)
+		/// <summary>The stand-in checks no password.</summary>
+		public static NetworkConnectionError Connect(string IP, int remotePort, string password = "")
 		{
 			connection = new TcpClient();
 			try
