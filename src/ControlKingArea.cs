@@ -78,15 +78,14 @@ public class ControlKingArea : MonoBehaviour {
 	void OnTriggerEnter(Collider hit)
 	{
 		//increase amount of players in area
-		if (hit.CompareTag("Player1") || hit.CompareTag("Player2"))
-			numberOfPlayersInArea++;
-		
 		if (hit.CompareTag("Player1"))
 		{
+			numberOfPlayersInArea++;
 			p1InKingArea = true;
 		}
 		if (hit.CompareTag("Player2"))
 		{
+			numberOfPlayersInArea++;
 			p2InKingArea = true;
 		}
 		

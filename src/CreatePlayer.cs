@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Respawns the player tagged as playerObject is at its matching Respawn tag when playerDead is set.
+/// Respawns the player with playerObject's tag at its matching Respawn tag when playerDead is set.
 /// </summary>
 public class CreatePlayer : MonoBehaviour 
 {
