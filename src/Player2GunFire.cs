@@ -33,10 +33,9 @@ public class Player2GunFire : MonoBehaviour
 
 	void Update () //Called once per time slice
 	{
-		bool boolean = true; //will be used to compare can fire
 		// Length 10 is only for the debug line; it is normalized before being used as the beam
 		// end.
-		Vector3 raycastForward = transform.transform.TransformDirection(Vector3.forward * 10);
+		Vector3 raycastForward = transform.TransformDirection(Vector3.forward * 10);
 		RaycastHit raycastHit;
 		raycastHit = new RaycastHit();
 		LineRenderer lineRender = (LineRenderer)GetComponent(typeof(LineRenderer));
@@ -47,7 +46,7 @@ public class Player2GunFire : MonoBehaviour
 		{
 			lineRender.renderer.enabled = false;
 		}
-		if(Input.GetKeyDown("space") && canFire == boolean)
+		if(Input.GetKeyDown("space") && canFire)
 		{
 		    AudioSource.PlayClipAtPoint(clip, this.transform.position);
 		    shotsFiredP2++; //Increment number shots fired only when shot
@@ -63,7 +62,7 @@ public class Player2GunFire : MonoBehaviour
 				if(raycastHit.collider.gameObject.tag ==  "Player1")
 				{
 					// With full health 100 and 25 per hit, four hits reach exactly 0, which
-					// Player1Health presumably checks by equality.
+					// Player1Health checks by equality.
 					Player1Health.health -= 25;
 					shotsHitP2++; //If the shot hit, then player 2 has hit the other player...
 				}
